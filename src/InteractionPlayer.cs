@@ -104,9 +104,8 @@ public class InteractionPlayer : MonoBehaviour
 
             for (int i = 0; i < 15; i++)
             {
-                // The collectible flags are copied from SavedProgress before saving, replacing the
-                // values held on the scene manager.
-                ManagerLvCount.collectabel[i] = PersistanceManager.collection[i];
+                //Los recolectables de la escena pasan al objeto Data, asi el guardado y Data tienen lo recogido
+                PersistanceManager.collection[i] = ManagerLvCount.collectabel[i];
             }
 
             SaveSystem.saveProgres(ManagerLvCount);

@@ -1,4 +1,5 @@
-// Each test gets its own progress folder; tests share the engine's static state, so none run at once.
+// Each test gets its own progress folder and plays the scenes of example/ with its commands; tests
+// share the engine's static state, so none run at once.
 using System;
 using System.IO;
 using UnityEngine;
@@ -13,6 +14,22 @@ public abstract class Play : IDisposable
     {
         Application.persistentDataPath = Directory.CreateTempSubdirectory().FullName;
         progress = Path.Combine(Application.persistentDataPath, "Progress.tsw");
+        Scenes.Register();
+    }
+
+    protected static void Run(params string[] commands)
+    {
+        foreach (string command in commands)
+            Host.Run(command);
+    }
+
+    protected static T Get<T>(string name) where T : class => Host.Find(name)?.GetComponent<T>();
+
+    // A level with its asteroid spawner switched off, so that no asteroid comes by chance.
+    protected static void Level(int index)
+    {
+        Engine.Start(index);
+        Get<AsteroidSpawner>("GameController").enabled = false;
     }
 
     public void Dispose() => Directory.Delete(Application.persistentDataPath, true);

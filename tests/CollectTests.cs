@@ -1,0 +1,23 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class CollectTests : Play
+{
+    [Fact]
+    public void CollectedItemIsSavedAndUnlocksOnlyItsGalleryButton()
+    {
+        Level(6);
+        Run("hold LeftArrow+RightArrow 270");
+
+        Assert.NotNull(Host.Find("WinPanel"));
+        Assert.Null(Host.Find("Coleccionable0"));
+        bool[] collected = Enumerable.Range(0, 15).Select(i => i == 0).ToArray();
+        Assert.Equal(collected, SaveSystem.LoadProgres().collection);
+        Assert.Equal(collected, GameObject.FindGameObjectWithTag("Data").GetComponent<SavedProgress>().collection);
+
+        Run("button MainMenu", "button CollectiveRoom", "wait 1");
+        Assert.Equal(collected, Enumerable.Range(0, 15).Select(i => Get<Button>("Item" + i).interactable));
+    }
+}
