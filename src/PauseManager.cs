@@ -12,6 +12,7 @@ public class PauseManager : MonoBehaviour
     {
         //Encontramos el script de interaccion del jugador
         playerInteractScript = GameObject.FindGameObjectWithTag("Player").GetComponent<InteractionPlayer>();
+        gameIsPause = false;
     }
 
     private void Update()
@@ -30,8 +31,6 @@ public class PauseManager : MonoBehaviour
         //que por consecuencia apagara el PausePanel y volvera todo a la normalidad.
         if (Input.GetKeyDown(KeyCode.Escape) && gameIsPause == true && InteractionPlayer.playerIsDeath == false)
         {
-            // gameIsPause is static and is not reset in these scripts, so its value carries across
-            // scene loads.
             gameIsPause = false;
             playerInteractScript.playerUnpauses();
         }

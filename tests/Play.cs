@@ -32,5 +32,9 @@ public abstract class Play : IDisposable
         Get<AsteroidSpawner>("GameController").enabled = false;
     }
 
+    // An asteroid made from the level's template at that place; it aims and is pushed on its first frame.
+    protected static GameObject Asteroid(float x, float y) =>
+        UnityEngine.Object.Instantiate(Get<AsteroidSpawner>("GameController").asteroidPrefab, new Vector3(x, y), Quaternion.identity);
+
     public void Dispose() => Directory.Delete(Application.persistentDataPath, true);
 }

@@ -1,0 +1,31 @@
+using UnityEngine;
+using Xunit;
+
+public class PauseTests : Play
+{
+    [Fact]
+    public void EscapePausesAndResumesAlsoAfterLeavingFromThePausePanel()
+    {
+        Level(3);
+        Run("wait 1", "press Escape");
+        Assert.NotNull(Host.Find("PausePanel"));
+        Assert.Equal(0, Time.timeScale);
+
+        Run("press Escape");
+        Assert.Null(Host.Find("PausePanel"));
+        Assert.Equal(1, Time.timeScale);
+
+        Run("press Escape", "button TryAgain", "wait 1", "press Escape");
+        Assert.Equal(3, UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex);
+        Assert.NotNull(Host.Find("PausePanel"));
+    }
+
+    [Fact]
+    public void EscapeDoesNothingOnceTheShipIsDestroyed()
+    {
+        Level(3);
+        Asteroid(0.5f, 0);
+        Run("wait 1", "press Escape");
+        Assert.Null(Host.Find("PausePanel"));
+    }
+}
