@@ -64,5 +64,11 @@ public class Movement : MonoBehaviour
             EmissionPropL.enabled = false;
             EmissionPropR.enabled = false;
         }
+
+        //Con la barra espaciadora se lanza la red desde NetSpawn, con la nave como objetivo para volver
+        if (Input.GetKeyDown(KeyCode.Space))
+        {
+            Instantiate(CaptureNet, NetSpawn.position, NetSpawn.rotation).GetComponent<CaptureWeb>().Target = transform;
+        }
     }
 }
