@@ -2,7 +2,9 @@
 // share the engine's static state, so none run at once.
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
@@ -22,6 +24,12 @@ public abstract class Play : IDisposable
         foreach (string command in commands)
             Host.Run(command);
     }
+
+    // A save with that many levels won and those items collected.
+    protected void Save(int unlockLv, params int[] collected) => File.WriteAllText(progress, "{\"unlockLv\":" + unlockLv
+        + ",\"collection\":[" + string.Join(",", Enumerable.Range(0, 15).Select(i => collected.Contains(i) ? "true" : "false")) + "]}");
+
+    protected static int Scene => SceneManager.GetActiveScene().buildIndex;
 
     protected static T Get<T>(string name) where T : class => Host.Find(name)?.GetComponent<T>();
 
