@@ -14,8 +14,6 @@ namespace UnityEngine
         public static Vector2 zero => new Vector2(0, 0);
 
         public static Vector2 operator +(Vector2 a, Vector2 b) => new Vector2(a.x + b.x, a.y + b.y);
-        public static Vector2 operator -(Vector2 a, Vector2 b) => new Vector2(a.x - b.x, a.y - b.y);
-        public static Vector2 operator -(Vector2 a) => new Vector2(-a.x, -a.y);
         public static Vector2 operator *(Vector2 a, float d) => new Vector2(a.x * d, a.y * d);
 
         public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
@@ -57,8 +55,6 @@ namespace UnityEngine
             float t = M.Min(1, maxRadiansDelta / angle);
             return (a * M.Sin((1 - t) * angle) + b * M.Sin(t * angle)) * (length / M.Sin(angle));
         }
-
-        public override string ToString() => ((Vector2)this).ToString();
     }
 
     public struct Quaternion
