@@ -16,7 +16,7 @@ public class PauseTests : Play
         Assert.Equal(1, Time.timeScale);
 
         Run("press Escape", "button TryAgain", "wait 1", "press Escape");
-        Assert.Equal(3, UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex);
+        Assert.Equal(3, Scene);
         Assert.NotNull(Host.Find("PausePanel"));
     }
 

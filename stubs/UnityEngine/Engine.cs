@@ -28,7 +28,6 @@ namespace UnityEngine
         {
             objects.Clear();
             destroyed.Clear();
-            touching.Clear();
             Input.held.Clear();
             Input.mouse = false;
             Time.timeScale = 1;
