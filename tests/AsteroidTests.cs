@@ -21,12 +21,12 @@ public class AsteroidTests : Play
     [Fact]
     public void SpawnsSkipSidesPastTheBordersStayOneUnitInsideAndNeedBorders()
     {
-        Engine.Start(3);
-        Borders borders = Get<Borders>("GameController");
-        AsteroidSpawner spawner = Get<AsteroidSpawner>("GameController");
-        borders.northBorder = 4;
-        spawner.spawnCD = spawner.spawnCDDeviation = 0;
-        spawner.asteroidPrefab.GetComponent<AsteroidMover>().thrust = 0;
+        Tutorial((borders, spawner) =>
+        {
+            borders.northBorder = 4;
+            spawner.spawnCD = spawner.spawnCDDeviation = 0;
+            spawner.asteroidPrefab.GetComponent<AsteroidMover>().thrust = 0;
+        });
         Run("wait 60");
 
         GameObject[] asteroids = GameObject.FindGameObjectsWithTag("Enemigo");
@@ -34,12 +34,22 @@ public class AsteroidTests : Play
         // The north side (y = 8) is past the border; east and west spawns are clamped to y <= 3.
         Assert.All(asteroids, a => Assert.True(a.transform.position.y <= 3 && (a.transform.position.y == -8 || Math.Abs(a.transform.position.x) == 8)));
 
-        Engine.Start(3);
-        borders = Get<Borders>("GameController");
-        borders.northBorder = borders.eastBorder = borders.southBorder = borders.westBorder = 0;
-        Get<AsteroidSpawner>("GameController").spawnCD = 0;
+        Tutorial((borders, spawner) =>
+        {
+            borders.northBorder = borders.eastBorder = borders.southBorder = borders.westBorder = 0;
+            spawner.spawnCD = 0;
+        });
         Run("wait 30");
         Assert.Null(GameObject.FindGameObjectWithTag("Enemigo"));
+    }
+
+    // The tutorial with these values set as the scene is built, before the spawner reads them in its Start.
+    static void Tutorial(Action<Borders, AsteroidSpawner> set)
+    {
+        Scenes.Register();
+        Action build = Engine.scenes[3];
+        Engine.scenes[3] = () => { build(); set(Get<Borders>("GameController"), Get<AsteroidSpawner>("GameController")); };
+        Engine.Start(3);
     }
 
     [Fact]

@@ -17,7 +17,7 @@ public class CollectTests : Play
         Assert.Equal(collected, SaveSystem.LoadProgres().collection);
         Assert.Equal(collected, GameObject.FindGameObjectWithTag("Data").GetComponent<SavedProgress>().collection);
 
-        Run("button MainMenu", "button CollectiveRoom", "wait 1");
+        Run("button MainMenu", "button CollectiveRoom");
         Assert.Equal(collected, Enumerable.Range(0, 15).Select(i => Get<Button>("Item" + i).interactable));
     }
 }

@@ -8,7 +8,7 @@ public class NetTests : Play
     public void SpaceLaunchesOneNetThatTurnsBackOnACollectible()
     {
         Level(6);
-        Run("wait 1", "press Space");
+        Run("press Space");
         GameObject net = Assert.Single(Engine.objects, o => o.name == "Net(Clone)");
         Assert.Equal(0.8f, net.transform.position.x, 2);
         Assert.Equal(180, net.transform.rotation.eulerAngles.z, 2);
@@ -28,7 +28,7 @@ public class NetTests : Play
     {
         Level(3);
         Asteroid(4, 0).GetComponent<AsteroidMover>().thrust = 0;
-        Run("wait 1", "press Space", "wait 150");
+        Run("press Space", "wait 150");
         Vector2 met = Engine.objects.Single(o => o.name == "Net(Clone)").GetComponent<Rigidbody2D>().velocity;
         Run("wait 30");
         Assert.True(met.x > 1);

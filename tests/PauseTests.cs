@@ -7,7 +7,7 @@ public class PauseTests : Play
     public void EscapePausesAndResumesAlsoAfterLeavingFromThePausePanel()
     {
         Level(3);
-        Run("wait 1", "press Escape");
+        Run("press Escape");
         Assert.NotNull(Host.Find("PausePanel"));
         Assert.Equal(0, Time.timeScale);
 
@@ -15,7 +15,7 @@ public class PauseTests : Play
         Assert.Null(Host.Find("PausePanel"));
         Assert.Equal(1, Time.timeScale);
 
-        Run("press Escape", "button TryAgain", "wait 1", "press Escape");
+        Run("press Escape", "button TryAgain", "press Escape");
         Assert.Equal(3, Scene);
         Assert.NotNull(Host.Find("PausePanel"));
     }
@@ -25,7 +25,7 @@ public class PauseTests : Play
     {
         Level(3);
         Asteroid(0.5f, 0);
-        Run("wait 1", "press Escape");
+        Run("press Escape");
         Assert.Null(Host.Find("PausePanel"));
     }
 }

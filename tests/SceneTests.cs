@@ -14,13 +14,12 @@ public class SceneTests : Play
 
         Save(3, 1);
         Engine.Start(0);
-        Run("wait 1");
         SavedProgress data = GameObject.FindGameObjectWithTag("Data").GetComponent<SavedProgress>();
         _SceneMananger manager = GameObject.FindGameObjectWithTag("SceneMananger").GetComponent<_SceneMananger>();
         Assert.True(data.unlockLv == 3 && data.collection[1] && !data.collection[0]);
         Assert.True(manager.lvPlayed == 3 && manager.collectabel[1] && !manager.collectabel[0]);
 
-        Run("button Credits", "wait 1", "button MainMenu", "wait 1");
+        Run("button Credits", "button MainMenu");
         Assert.Single(GameObject.FindGameObjectsWithTag("Data"));
         Assert.Equal(3, GameObject.FindGameObjectWithTag("SceneMananger").GetComponent<_SceneMananger>().lvPlayed);
     }
@@ -29,8 +28,8 @@ public class SceneTests : Play
     public void LevelsPastTheOnesWonAreLockedAndIgnoreClicks()
     {
         Save(2);
-        Engine.Start(5);
-        Run("wait 1");
+        Engine.Start(0);
+        Run("button LvSelect");
         Assert.True(Get<Button>("Lv3").interactable);
         Assert.False(Get<Button>("Lv4").interactable);
 
@@ -51,7 +50,7 @@ public class SceneTests : Play
         }
 
         Level(6);
-        Run("wait 1", "press Escape", "button TryAgain");
+        Run("press Escape", "button TryAgain");
         Assert.Equal(6, Scene);
         Assert.Equal(1, Time.timeScale);
         Get<AsteroidSpawner>("GameController").enabled = false;

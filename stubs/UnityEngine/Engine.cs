@@ -44,15 +44,7 @@ namespace UnityEngine
             Input.mouseBefore = Input.mouse;
             Input.mouse = mouse;
 
-            Each<MonoBehaviour>(script =>
-            {
-                if (script.started || !script.enabled)
-                    return;
-                if (!script.awoken)
-                    Awake(script);
-                script.started = true;
-                Call(script, "Start");
-            });
+            Starts();
             Each<Rigidbody2D>(body => body.Step());
             Collide();
             Each<MonoBehaviour>(script =>
@@ -74,6 +66,17 @@ namespace UnityEngine
                 Load(index);
             }
         }
+
+        // Start for the scripts that have not had it, before their first Update.
+        static void Starts() => Each<MonoBehaviour>(script =>
+        {
+            if (script.started || !script.enabled)
+                return;
+            if (!script.awoken)
+                Awake(script);
+            script.started = true;
+            Call(script, "Start");
+        });
 
         internal static void Awake(MonoBehaviour script)
         {
@@ -144,7 +147,8 @@ namespace UnityEngine
 
         static bool Kept(GameObject o) => o.transform.parent == null ? o.kept : Kept(o.transform.parent.gameObject);
 
-        // Every object not kept goes, the host builds the scene, then Awake runs in creation order.
+        // Every object not kept goes, the host builds the scene, then Awake runs in creation order,
+        // then Start, so that the scene is ready before the next command.
         static void Load(int index)
         {
             if (!scenes.TryGetValue(index, out Action build))
@@ -163,6 +167,7 @@ namespace UnityEngine
                 foreach (MonoBehaviour script in o.GetComponents<MonoBehaviour>())
                     Awake(script);
             Sweep();
+            Starts();
         }
     }
 }
