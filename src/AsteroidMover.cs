@@ -102,8 +102,8 @@ public class AsteroidMover : MonoBehaviour
         //Se calcula el acos del valor X > el Angulo de tan > el angulo de puntería > al dividir entre pi
         float angleAimMath = Mathf.Acos(valX / (hipotenusa * hipotenusaOfPath)) * 180 / 3.1415927f;
 
-        //Si el Asteroid está arriba del player, el angulo se invierte para establecer la dirección de rotación
-        if (yAsteroid > yPlayer)
+        //Si el Asteroid está arriba del punto de puntería, el angulo se invierte para establecer la dirección de rotación
+        if (yAsteroid > yFinal)
         {
             angleAimMath *= -1;
         }

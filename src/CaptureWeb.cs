@@ -38,8 +38,8 @@ public class CaptureWeb : MonoBehaviour
         {
             case NetState.WCollectable:
                 
-                Vector3.RotateTowards(this.transform.position,
-                    new Vector3(Target.position.x, Target.position.y),
+                transform.right = Vector3.RotateTowards(transform.right,
+                    new Vector3(Target.position.x - transform.position.x, Target.position.y - transform.position.y),
                     90.0f,
                     1.0f);
                 NetBody.AddForce(transform.right);

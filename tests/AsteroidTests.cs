@@ -81,6 +81,17 @@ public class AsteroidTests : Play
         Assert.InRange(Miss(asteroids[1]), 0, 5);
         Assert.InRange(Miss(asteroids[2]), 0, 5);
         Assert.InRange(asteroids[2].transform.rotation.eulerAngles.z, 180, 360);
+
+        // Nearly level with the ship, the offset (d, 20d) puts the aim point above the asteroid for
+        // about half the d: those go up, the rest down.
+        GameObject[] nearlyLevel = new GameObject[20];
+        for (int i = 0; i < nearlyLevel.Length; i++)
+        {
+            nearlyLevel[i] = Asteroid(-10, 0.5f);
+            Run("wait 1");
+        }
+        Assert.Contains(nearlyLevel, a => a.transform.right.y > 0);
+        Assert.Contains(nearlyLevel, a => a.transform.right.y < 0);
     }
 
     // Where the asteroid's aim crosses the line through the ship at right angles to the line between

@@ -21,6 +21,15 @@ public class NetTests : Play
         float back = net.GetComponent<Rigidbody2D>().velocity.x;
         Assert.InRange(back, -1, -0.1f);
         Assert.Single(Engine.objects, o => o.name == "Net(Clone)");
+
+        // The ship turns and flies off the net's line: the net turns back towards it.
+        Level(6);
+        Run("press Space", "hold LeftArrow 90", "hold LeftArrow+RightArrow 30", "wait 100");
+        net = Engine.objects.Single(o => o.name == "Net(Clone)");
+        Vector3 toShip = Host.Find("Player").transform.position - net.transform.position, facing = net.transform.right;
+        Assert.True(toShip.y < -0.5f && facing.x * toShip.x + facing.y * toShip.y > 0);
+        Assert.Equal(0, facing.x * toShip.y - facing.y * toShip.x, 3);
+        Assert.True(net.GetComponent<Rigidbody2D>().velocity.y < 0);
     }
 
     [Fact]

@@ -117,7 +117,12 @@ namespace UnityEngine
             set => angle = value.angle - (parent?.worldAngle ?? 0);
         }
 
-        public Vector3 right => Turn(new Vector3(1, 0, 0), worldAngle);
+        // Setting it turns the object so that its x axis points that way.
+        public Vector3 right
+        {
+            get => Turn(new Vector3(1, 0, 0), worldAngle);
+            set => rotation = Quaternion.Euler(0, 0, System.MathF.Atan2(value.y, value.x) * 180 / System.MathF.PI);
+        }
 
         public void Rotate(Vector3 eulerAngles) => angle += eulerAngles.z;
 
