@@ -47,8 +47,7 @@ public class AsteroidTests : Play
     static void Tutorial(Action<Borders, AsteroidSpawner> set)
     {
         Scenes.Register();
-        Action build = Engine.scenes[3];
-        Engine.scenes[3] = () => { build(); set(Get<Borders>("GameController"), Get<AsteroidSpawner>("GameController")); };
+        Change(3, () => set(Get<Borders>("GameController"), Get<AsteroidSpawner>("GameController")));
         Engine.Start(3);
     }
 

@@ -22,8 +22,7 @@ public class CollectTests : Play
 
         // Unity does not order Start between objects: the gallery's buttons may start before the
         // scene's manager.
-        System.Action build = Engine.scenes[2];
-        Engine.scenes[2] = () => { build(); GameObject manager = Host.Find("SceneMananger"); Engine.objects.Remove(manager); Engine.objects.Add(manager); };
+        Change(2, () => { GameObject manager = Host.Find("SceneMananger"); Engine.objects.Remove(manager); Engine.objects.Add(manager); });
         Run("button MainMenu", "button CollectiveRoom");
         Assert.Equal(collected, Enumerable.Range(0, 15).Select(i => Get<Button>("Item" + i).interactable));
     }

@@ -33,6 +33,13 @@ public abstract class Play : IDisposable
 
     protected static T Get<T>(string name) where T : class => Host.Find(name)?.GetComponent<T>();
 
+    // That scene, built by the host and then changed, before its Awake and Start run.
+    protected static void Change(int index, Action change)
+    {
+        Action build = Engine.scenes[index];
+        Engine.scenes[index] = () => { build(); change(); };
+    }
+
     // A level with its asteroid spawner switched off, so that no asteroid comes by chance.
     protected static void Level(int index)
     {
