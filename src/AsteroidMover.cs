@@ -100,7 +100,7 @@ public class AsteroidMover : MonoBehaviour
         float hipotenusaOfPath = Mathf.Sqrt(Mathf.Pow(xFinal - xAsteroid, 2) + Mathf.Pow(yFinal - yAsteroid, 2));
 
         //Se calcula el acos del valor X > el Angulo de tan > el angulo de puntería > al dividir entre pi
-        float angleAimMath = Mathf.Acos(valX / (hipotenusa * hipotenusaOfPath)) * 180 / 3.1415927f;
+        float angleAimMath = Mathf.Acos(valX / (hipotenusa * hipotenusaOfPath)) * 180 / Mathf.PI;
 
         //Si el Asteroid está arriba del punto de puntería, el angulo se invierte para establecer la dirección de rotación
         if (yAsteroid > yFinal)

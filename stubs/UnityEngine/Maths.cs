@@ -71,6 +71,7 @@ namespace UnityEngine
 
     public static class Mathf
     {
+        public const float PI = M.PI;
         public static float Sqrt(float f) => M.Sqrt(f);
         public static float Pow(float f, float p) => M.Pow(f, p);
         public static float Acos(float f) => M.Acos(f);
